@@ -44,7 +44,7 @@ namespace FIS_N_Tierartenerfassung2010
                         // Splits the chosen full path. For "C:\data\birds.shp" this first yields
                         // "\birds.shp", then "birds.shp", the path "C:\data\" with its trailing
                         // backslash, and finally "birds".
-                        strFilename = pDlg.FileName.Substring(pDlg.FileName.LastIndexOf('\\'));
+                        strFilename = pDlg.FileName.Substring(pDlg.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                         strFilename = strFilename.Remove(0, 1);
                         strPath = pDlg.FileName.Remove(pDlg.FileName.Length - strFilename.Length);
                         strFilename = strFilename.Remove(strFilename.Length - 4); // entfernt '.shp'
