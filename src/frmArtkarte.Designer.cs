@@ -16,6 +16,7 @@ namespace FIS_N_Tierartenerfassung2010
         private void InitializeComponent()
         {
             this.cmdOK = new System.Windows.Forms.Button();
+            this.cmdSpeichern = new System.Windows.Forms.Button();
             this.cbxAuswahl = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
             // 
@@ -28,6 +29,16 @@ namespace FIS_N_Tierartenerfassung2010
             this.cmdOK.Text = "OK";
             this.cmdOK.UseVisualStyleBackColor = true;
             this.cmdOK.Click += new System.EventHandler(this.cmdOK_Click);
+            // 
+            // cmdSpeichern
+            // 
+            this.cmdSpeichern.Location = new System.Drawing.Point(68, 211);
+            this.cmdSpeichern.Name = "cmdSpeichern";
+            this.cmdSpeichern.Size = new System.Drawing.Size(140, 23);
+            this.cmdSpeichern.TabIndex = 4;
+            this.cmdSpeichern.Text = "Als Shapefile speichern";
+            this.cmdSpeichern.UseVisualStyleBackColor = true;
+            this.cmdSpeichern.Click += new System.EventHandler(this.cmdSpeichern_Click);
             // 
             // cbxAuswahl
             // 
@@ -45,6 +56,7 @@ namespace FIS_N_Tierartenerfassung2010
             this.ClientSize = new System.Drawing.Size(315, 276);
             this.ControlBox = false;
             this.Controls.Add(this.cmdOK);
+            this.Controls.Add(this.cmdSpeichern);
             this.Controls.Add(this.cbxAuswahl);
             this.Name = "frmArtkarte";
             this.Text = "Artkarte erstellen";
@@ -53,6 +65,7 @@ namespace FIS_N_Tierartenerfassung2010
         }
 
         private System.Windows.Forms.Button cmdOK;
+        private System.Windows.Forms.Button cmdSpeichern;
         private System.Windows.Forms.ComboBox cbxAuswahl;
     }
 }

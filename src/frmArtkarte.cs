@@ -54,6 +54,12 @@ namespace FIS_N_Tierartenerfassung2010
             this.Close();
         }
 
+        private void cmdSpeichern_Click(object sender, EventArgs e)
+        {
+            JustOne();
+            this.Close();
+        }
+
         /// <summary>
         /// Works on the layer selected in the table of contents, not on pFeatureLayer; that layer
         /// must be a feature layer or the cast throws.
@@ -290,7 +296,7 @@ namespace FIS_N_Tierartenerfassung2010
                     // Example: "C:\data\Kuhl.shp" gives "\Kuhl.shp", then "Kuhl.shp" after Remove;
                     // newDir becomes "C:\data\", keeping its trailing backslash, and the Length -
                     // 4 cut leaves "Kuhl".
-                    newFileName = (saveFileDialog1.FileName).Substring((saveFileDialog1.FileName).LastIndexOf('\\'));
+                    newFileName = (saveFileDialog1.FileName).Substring((saveFileDialog1.FileName).LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                     newFileName = newFileName.Remove(0, 1);
 
                     //First part will be path without file name and without '\\' at the end
