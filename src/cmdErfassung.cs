@@ -529,8 +529,15 @@ namespace FIS_N_Tierartenerfassung2010
 
     public override void OnClick()
     {
-      // Clicking the command has no effect.
-      return;
+      IMxDocument pDoc = (IMxDocument)m_application.Document;
+      IGeoFeatureLayer pGeoFeatureLayer = pDoc.SelectedLayer as IGeoFeatureLayer;
+      if (pGeoFeatureLayer == null)
+      {
+        MessageBox.Show("Bitte prüfen Sie die Layerauswahl!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        return;
+      }
+      pGeoFeatureLayer.DisplayAnnotation = false;
+      pDoc.ActiveView.Refresh();
     }
 
   }
