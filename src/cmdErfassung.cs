@@ -71,13 +71,11 @@ namespace FIS_N_Tierartenerfassung2010
     {
       //17.03.2012 m_name ist wichtig, ansonsten kann das Command nicht gefunden werden
       m_hookHelper = null;
-      // Empty caption and name mean this tool can only be located by its ProgId or GUID, not by a
-      // command name.
-      m_category = "";
-      m_caption = "";
-      m_message = "";
-      m_toolTip = "";
-      m_name = "";
+      m_category = "Tierartenerfassung";
+      m_caption = "Erfassung";
+      m_message = "Tierartenerfassung";
+      m_toolTip = "Tierartenerfassung";
+      m_name = "Erfassung";
       try
       {
         // The toolbar image is an embedded resource named after the class, e.g.
@@ -109,18 +107,21 @@ namespace FIS_N_Tierartenerfassung2010
 
     //17.01.2012 Wird gebraucht um zu überprüfen ob wirklich ein Eintrag im ContentsView ausgewählt ist. Sonst gibt es Fehler. 
 
-    public bool Enabled()
+    public override bool Enabled
     {
-      // Throws if called before OnCreate has stored the application hook.
-      IMxDocument pDoc = (IMxDocument)m_application.Document;
+      get
+      {
+        // Throws if called before OnCreate has stored the application hook.
+        IMxDocument pDoc = (IMxDocument)m_application.Document;
 
-      // Returns true as soon as the focus map holds any layer; the layer type and the contents
-      // selection are not checked.
-      int Count = pDoc.FocusMap.LayerCount;
-      if (Count > 0)
-        return true;
-      else
-        return false;
+        // Returns true as soon as the focus map holds any layer; the layer type and the contents
+        // selection are not checked.
+        int Count = pDoc.FocusMap.LayerCount;
+        if (Count > 0)
+          return true;
+        else
+          return false;
+      }
     }
 
     #endregion

@@ -117,13 +117,16 @@ namespace FIS_N_Tierartenerfassung2010
         /// <summary>
         /// Prüft ob ein Kartendokument geöffnet ist
         /// </summary>
-        public bool Enabled()
+        public override bool Enabled
         {
-            IMxDocument pDoc = m_application.Document as IMxDocument;
-            if (pDoc.FocusMap.LayerCount > 0)
-                return true;
-            else
-                return false;
+            get
+            {
+                IMxDocument pDoc = m_application.Document as IMxDocument;
+                if (pDoc.FocusMap.LayerCount > 0)
+                    return true;
+                else
+                    return false;
+            }
         }
         public override void OnClick()
         {
