@@ -306,17 +306,13 @@ namespace ESRI.ArcGIS.Geodatabase
         public IFeature NextFeature() { return m_features.Count > 0 ? m_features.Dequeue() : null; }
     }
 
-    /// <summary>The feature classes of one folder; a new class replaces one of the same name.</summary>
+    /// <summary>A folder of shapefiles: each new feature class is kept in memory only.</summary>
     public class ShapefileWorkspace : IWorkspace, IFeatureWorkspace
     {
-        private readonly Dictionary<string, IFeatureClass> m_classes = new Dictionary<string, IFeatureClass>(StringComparer.OrdinalIgnoreCase);
-
         public IFeatureClass CreateFeatureClass(string Name, IFields Fields, esriSystem.UID CLSID, esriSystem.UID EXTCLSID,
             esriFeatureType FeatureType, string ShapeFieldName, string ConfigKeyword)
         {
-            IFeatureClass featureClass = new FeatureClass(Name, Fields, ShapeFieldName);
-            m_classes[Name] = featureClass;
-            return featureClass;
+            return new FeatureClass(Name, Fields, ShapeFieldName);
         }
     }
 }
@@ -325,15 +321,9 @@ namespace ESRI.ArcGIS.DataSourcesFile
 {
     public class ShapefileWorkspaceFactoryClass : Geodatabase.IWorkspaceFactory
     {
-        private static readonly Dictionary<string, Geodatabase.ShapefileWorkspace> s_workspaces =
-            new Dictionary<string, Geodatabase.ShapefileWorkspace>(StringComparer.OrdinalIgnoreCase);
-
         public Geodatabase.IWorkspace OpenFromFile(string fileName, int hWnd)
         {
-            Geodatabase.ShapefileWorkspace workspace;
-            if (!s_workspaces.TryGetValue(fileName, out workspace))
-                s_workspaces[fileName] = workspace = new Geodatabase.ShapefileWorkspace();
-            return workspace;
+            return new Geodatabase.ShapefileWorkspace();
         }
     }
 }
