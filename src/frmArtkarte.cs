@@ -330,8 +330,6 @@ namespace FIS_N_Tierartenerfassung2010
                 ILayer pActLayer = pMxDoc.FocusMap.get_Layer(0);
                 IFeatureLayer pfeatureLayer = (IFeatureLayer)pActLayer;
                 IFeatureClass pfeatureClass = pfeatureLayer.FeatureClass;
-                // x is incremented before use, so the first GetFeature call asks for id 0.
-                int x = -1;
 
                 while (pFeature != null)
                 {
@@ -339,9 +337,7 @@ namespace FIS_N_Tierartenerfassung2010
                     string test2 = cbxAuswahl.Text;
                     if (pFeature.get_Value(5).ToString() == cbxAuswahl.Text)
                     {
-                        pfeatureClass.CreateFeature();
-                        x++;
-                        IFeature pNewFeature = pfeatureClass.GetFeature(x);
+                        IFeature pNewFeature = pfeatureClass.CreateFeature();
                         // Fields 2 to 20 are copied by position, so source and target need the
                         // same field order up to index 20; indices 0 and 1 are not copied, and the
                         // shape is set separately.
