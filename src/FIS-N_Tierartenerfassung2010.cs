@@ -43,11 +43,12 @@ namespace FIS_N_Tierartenerfassung2010
                     {
                         // Splits the chosen full path. For "C:\data\birds.shp" this first yields
                         // "\birds.shp", then "birds.shp", the path "C:\data\" with its trailing
-                        // backslash, and finally "birds".
+                        // backslash, and finally "birds"; a name without ".shp" stays whole.
                         strFilename = pDlg.FileName.Substring(pDlg.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                         strFilename = strFilename.Remove(0, 1);
                         strPath = pDlg.FileName.Remove(pDlg.FileName.Length - strFilename.Length);
-                        strFilename = strFilename.Remove(strFilename.Length - 4); // entfernt '.shp'
+                        if (strFilename.EndsWith(".shp", StringComparison.OrdinalIgnoreCase))
+                            strFilename = strFilename.Remove(strFilename.Length - 4); // entfernt '.shp'
                     }
 
                     // If the dialog is cancelled, strFilename stays null and nothing is created.

@@ -294,8 +294,8 @@ namespace FIS_N_Tierartenerfassung2010
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
                     // Example: "C:\data\Kuhl.shp" gives "\Kuhl.shp", then "Kuhl.shp" after Remove;
-                    // newDir becomes "C:\data\", keeping its trailing backslash, and the Length -
-                    // 4 cut leaves "Kuhl".
+                    // newDir becomes "C:\data\", keeping its trailing backslash, and cutting ".shp"
+                    // leaves "Kuhl"; a name without ".shp" stays whole.
                     newFileName = (saveFileDialog1.FileName).Substring((saveFileDialog1.FileName).LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                     newFileName = newFileName.Remove(0, 1);
 
@@ -303,7 +303,8 @@ namespace FIS_N_Tierartenerfassung2010
                     newDir = (saveFileDialog1.FileName).Remove((saveFileDialog1.FileName).Length - newFileName.Length);
 
                     //cut out extension of file (.shp)
-                    newFileName = newFileName.Remove(newFileName.Length - 4);
+                    if (newFileName.EndsWith(".shp", StringComparison.OrdinalIgnoreCase))
+                        newFileName = newFileName.Remove(newFileName.Length - 4);
 
                     // An empty base name skips creating the shapefile, but the copy below still
                     // runs.

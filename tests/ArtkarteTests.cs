@@ -62,14 +62,16 @@ namespace Tierartenerfassung.Tests
             Assert.Equal("", ((IFeatureLayerDefinition2)m_layer).DefinitionExpression);
         }
 
-        [Fact]
-        public void Als_Shapefile_speichern_legt_einen_Layer_nur_mit_den_Punkten_der_Art_an()
+        [Theory]
+        [InlineData("Amseln.shp", "Amseln")]
+        [InlineData("Amseln 05.2012", "Amseln 05.2012")]
+        public void Als_Shapefile_speichern_legt_einen_Layer_nur_mit_den_Punkten_der_Art_an(string datei, string name)
         {
-            Dialoge.Antworte(Dialoge.Datei(Path.Combine(Ordner, "Amseln.shp")), Dialoge.Klick("rbGK", "cmdOK"));
+            Dialoge.Antworte(Dialoge.Datei(Path.Combine(Ordner, datei)), Dialoge.Klick("rbGK", "cmdOK"));
             Waehle("Amsel", "cmdSpeichern");
 
             IFeatureLayer amseln = (IFeatureLayer)Dokument.FocusMap.get_Layer(0);
-            Assert.Equal("Amseln", amseln.Name);
+            Assert.Equal(name, amseln.Name);
             Assert.Equal(new[] { "Amsel BN 10", "Amsel BV 30" },
                 Punkte(amseln).Select(p => Wert(p, "ART_D") + " " + Wert(p, "STATUS") + " " + Wert(p, "X_COORD")));
             Assert.Equal("STATUS BN=0,176,0 BV=255,255,255 BZ=230,0,0", Farben(amseln));

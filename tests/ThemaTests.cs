@@ -30,6 +30,14 @@ namespace Tierartenerfassung.Tests
         }
 
         [Fact]
+        public void Ein_Dateiname_mit_Punkt_und_ohne_Endung_bleibt_ganz()
+        {
+            Dialoge.Antworte(Dialoge.Datei(Path.Combine(Ordner, "Brutvoegel 05.2012")), Dialoge.Klick("rbUTM", "cmdOK"));
+            Klicke("Neues Thema");
+            Assert.Equal("Brutvoegel 05.2012", Dokument.FocusMap.get_Layer(0).Name);
+        }
+
+        [Fact]
         public void Abbrechen_im_Speicherdialog_legt_nichts_an()
         {
             Dialoge.Antworte(Dialoge.Knopf(DialogResult.Cancel));
