@@ -386,6 +386,8 @@ namespace FIS_N_Tierartenerfassung2010
           if (pFeatureClass.ShapeType != esriGeometryType.esriGeometryPoint)
           {
             MessageBox.Show("Der Ziellayer ist kein Punktlayer");
+            m_pFeedbackEnv = null;
+            m_bIsMouseDown = false;
             return;
           }
 
@@ -407,7 +409,11 @@ namespace FIS_N_Tierartenerfassung2010
           }
           else
           {
-            pSpatialFilter.Geometry = m_pPoint;
+            // Ein Klick selektiert bis 3 Punkt (etwa 4 Pixel) um den Klickpunkt herum
+            pEnvelope = m_pPoint.Envelope;
+            double dTolerance = pActiveView.ScreenDisplay.DisplayTransformation.FromPoints(3);
+            pEnvelope.Expand(dTolerance, dTolerance, false);
+            pSpatialFilter.Geometry = pEnvelope;
           }
 
           // Shift value 1 is the Shift key alone: the hits are added to the current selection; any

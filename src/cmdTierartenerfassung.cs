@@ -368,6 +368,8 @@ namespace FIS_N_Tierartenerfassung2010
                     if (pFeaturecl.ShapeType != esriGeometryType.esriGeometryPoint)
                     {
                         System.Windows.Forms.MessageBox.Show("Der Ziellayer ist kein Punktlayer");
+                        m_pFeedbackEnv = null;
+                        m_bIsMouseDown = false;
                         return;
                     }
                     //Clear all previously selected features
@@ -384,7 +386,11 @@ namespace FIS_N_Tierartenerfassung2010
                     }
                     else
                     {
-                        pFilter.Geometry = m_pPoint;
+                        // A click selects within 3 points (about 4 pixels) of the click point
+                        IEnvelope pEnvelope = m_pPoint.Envelope;
+                        double dTolerance = pActiveView.ScreenDisplay.DisplayTransformation.FromPoints(3);
+                        pEnvelope.Expand(dTolerance, dTolerance, false);
+                        pFilter.Geometry = pEnvelope;
                     }
 
                     // find our if the shift key is on 

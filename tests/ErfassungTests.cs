@@ -105,6 +105,33 @@ namespace Tierartenerfassung.Tests
         }
 
         [Fact]
+        public void Ein_Klick_neben_einen_Punkt_selektiert_ihn_auch_nach_einem_Rechteck_ueber_einem_Flaechenlayer()
+        {
+            IFeatureLayer layer = NeuesThema("Kartierung");
+            frmTierartenerfassung form = Starten();
+            Erfasse(form, "Amsel", 10, 10);
+            Erfasse(form, "Star", 200, 200);
+            Steuerelement<CheckBox>(form, "chkPunktsetzen").Checked = false;
+            Steuerelement<CheckBox>(form, "chkSelektieren").Checked = true;
+            IFieldsEdit felder = new FieldsClass();
+            felder.AddField(new FieldClass { Name_2 = "Shape", Type_2 = esriFieldType.esriFieldTypeGeometry,
+                GeometryDef_2 = new GeometryDefClass { GeometryType_2 = esriGeometryType.esriGeometryPolygon } });
+            IFeatureLayer flaechen = new FeatureLayerClass { Name = "Flaechen", FeatureClass = new FeatureClass("Flaechen", felder, "Shape") };
+            Dokument.FocusMap.AddLayer(flaechen);
+            Dokument.SelectedLayer = flaechen;
+
+            Werkzeug("cmdTierartenerfassung").OnMouseDown(1, 0, 5, 5);
+            Werkzeug("cmdTierartenerfassung").OnMouseMove(1, 0, 25, 25);
+            Werkzeug("cmdTierartenerfassung").OnMouseUp(1, 0, 25, 25);
+            Assert.Equal(new[] { "Der Ziellayer ist kein Punktlayer" }, Dialoge.Texte);
+
+            Dokument.SelectedLayer = layer;
+            Werkzeug("cmdTierartenerfassung").OnMouseDown(1, 0, 202, 201);
+            Werkzeug("cmdTierartenerfassung").OnMouseUp(1, 0, 202, 201);
+            Assert.Equal(new[] { 1 }, ((FeatureLayerClass)layer).SelectedIds);
+        }
+
+        [Fact]
         public void Beenden_schliesst_das_Formular_und_der_naechste_Klick_erfasst_nichts()
         {
             IFeatureLayer layer = NeuesThema("Kartierung");

@@ -9,6 +9,7 @@ namespace ESRI.ArcGIS.Display
     public interface IDisplayTransformation
     {
         IPoint ToMapPoint(int x, int y);
+        double FromPoints(double dist);
     }
 
     public interface IScreenDisplay
@@ -20,6 +21,9 @@ namespace ESRI.ArcGIS.Display
     public class DisplayTransformationClass : IDisplayTransformation
     {
         public IPoint ToMapPoint(int x, int y) { return new PointClass { X = x, Y = -y }; }
+
+        /// <summary>A distance in points (1/72 inch) in map units, at 96 pixels an inch.</summary>
+        public double FromPoints(double dist) { return dist * 96 / 72; }
     }
 
     public class ScreenDisplayClass : IScreenDisplay

@@ -30,6 +30,7 @@ namespace ESRI.ArcGIS.Geometry
         double YMin { get; set; }
         double XMax { get; set; }
         double YMax { get; set; }
+        void Expand(double dx, double dy, bool asRatio);
     }
 
     public class Point : IPoint
@@ -53,6 +54,20 @@ namespace ESRI.ArcGIS.Geometry
         public double YMax { get; set; }
         public esriGeometryType GeometryType { get { return esriGeometryType.esriGeometryEnvelope; } }
         public IEnvelope Envelope { get { return this; } }
+
+        /// <summary>Moves each side out by dx or dy, or scales the sides about the centre by a ratio.</summary>
+        public void Expand(double dx, double dy, bool asRatio)
+        {
+            if (asRatio)
+            {
+                dx = (XMax - XMin) * (dx - 1) / 2;
+                dy = (YMax - YMin) * (dy - 1) / 2;
+            }
+            XMin -= dx;
+            XMax += dx;
+            YMin -= dy;
+            YMax += dy;
+        }
     }
 
     public interface ISpatialReference
