@@ -146,9 +146,9 @@ namespace FIS_N_Tierartenerfassung2010
 
       //Aktiviert das Formular  
       IMxDocument pDoc = (IMxDocument)m_application.Document;
-      // Cast of the contents selection throws if a non-feature layer is selected, and then no form
-      // is shown.
-      IFeatureLayer pFeatureLayer = (IFeatureLayer)pDoc.SelectedLayer;
+      // With as, a non-feature layer in the contents selection gives null instead of throwing, so
+      // the form is shown; a map click then asks for a point layer.
+      IFeatureLayer pFeatureLayer = pDoc.SelectedLayer as IFeatureLayer;
 
       pTierartenerfassung.Show();
     }

@@ -144,7 +144,7 @@ namespace FIS_N_Tierartenerfassung2010
 
             // declare a new IMxDocument
             IMxDocument pDoc = m_application.Document as IMxDocument;
-            IFeatureLayer pFeaturelayer = (IFeatureLayer)pDoc.SelectedLayer;
+            IFeatureLayer pFeaturelayer = pDoc.SelectedLayer as IFeatureLayer;
 
             //show the form
             pTierartenerfassung.Show();

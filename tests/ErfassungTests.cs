@@ -132,6 +132,22 @@ namespace Tierartenerfassung.Tests
         }
 
         [Fact]
+        public void Mit_einem_Rasterlayer_in_der_Auswahl_oeffnen_Starten_und_Erfassung_das_Formular()
+        {
+            Rasterlayer luftbild = new Rasterlayer { Name = "Luftbild" };
+            Dokument.FocusMap.AddLayer(luftbild);
+            Dokument.SelectedLayer = luftbild;
+            Klicke("Starten");
+            Klicke("Erfassung");
+            Assert.Equal(2, Application.OpenForms.OfType<frmTierartenerfassung>().Count());
+        }
+
+        private class Rasterlayer : ILayer
+        {
+            public string Name { get; set; }
+        }
+
+        [Fact]
         public void Beenden_schliesst_das_Formular_und_der_naechste_Klick_erfasst_nichts()
         {
             IFeatureLayer layer = NeuesThema("Kartierung");
