@@ -289,7 +289,7 @@ namespace FIS_N_Tierartenerfassung2010
                 string newDir = "";
 
                 saveFileDialog1.FileName = newFileName;
-                saveFileDialog1.Filter = "shp files (*.shp)| .shp";
+                saveFileDialog1.Filter = "shp files (*.shp)|*.shp";
 
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
