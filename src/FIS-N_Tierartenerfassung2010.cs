@@ -111,6 +111,7 @@ namespace FIS_N_Tierartenerfassung2010
             {
                 pSpatialReference = (ISpatialReference)pSpatialReferenceFactory.CreateProjectedCoordinateSystem(25832);
             }
+            fKoordSys.Dispose();
 
             // High resolution und Default Tolerances
             ISpatialReferenceResolution pSpatialReferenceResolution = (ISpatialReferenceResolution)pSpatialReference;
