@@ -63,8 +63,9 @@ namespace FIS_N_Tierartenerfassung2010
                 }
             }
 
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Das Shapefile konnte nicht erstellt werden!\n" + ex.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
         }
@@ -287,10 +288,11 @@ namespace FIS_N_Tierartenerfassung2010
 
                 return;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // A failed delete or create ends here without any message, and the map is left
+                // A failed delete or create ends here with a message, and the map is left
                 // unchanged.
+                MessageBox.Show("Das Shapefile konnte nicht erstellt werden!\n" + ex.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
         }
