@@ -168,14 +168,18 @@ namespace FIS_N_Tierartenerfassung2010
         // The default path is fixed; if opening or reading fails, the catch asks the user for the
         // file instead.
         conn = new System.Data.OleDb.OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + @"C:\Program Files (x86)\Tierarten-Erfassung\Tierartenerfassung.mdb");
-        conn.Open();
+        // using schließt die Verbindung auch, wenn nach Open ein Fehler auftritt.
+        using (conn)
+        {
+          conn.Open();
 
-        sql = "SELECT ART_D, ART_L, ART_K, EURING FROM voe_voegel";
-        da = new System.Data.OleDb.OleDbDataAdapter(sql, conn);
+          sql = "SELECT ART_D, ART_L, ART_K, EURING FROM voe_voegel";
+          da = new System.Data.OleDb.OleDbDataAdapter(sql, conn);
 
-        da.Fill(source);
+          da.Fill(source);
 
-        conn.Close();
+          conn.Close();
+        }
       }
       catch (Exception)
       {
@@ -195,14 +199,17 @@ namespace FIS_N_Tierartenerfassung2010
           System.Data.OleDb.OleDbDataAdapter da;
 
           conn = new System.Data.OleDb.OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + DlgDatei.FileName);
-          conn.Open();
+          using (conn)
+          {
+            conn.Open();
 
-          sql = "SELECT ART_D, ART_L, ART_K, EURING FROM voe_voegel";
-          da = new System.Data.OleDb.OleDbDataAdapter(sql, conn);
+            sql = "SELECT ART_D, ART_L, ART_K, EURING FROM voe_voegel";
+            da = new System.Data.OleDb.OleDbDataAdapter(sql, conn);
 
-          da.Fill(source);
+            da.Fill(source);
 
-          conn.Close();
+            conn.Close();
+          }
         }
       }
     }

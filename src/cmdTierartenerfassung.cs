@@ -165,14 +165,16 @@ namespace FIS_N_Tierartenerfassung2010
                 // The relative data source is resolved against the process working directory, not
                 // the add-in folder.
                 objConnection = new System.Data.OleDb.OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0; " + "Data Source=Tierartenerfassung.mdb");
-                objConnection.Open();
-                strSQL = "SELECT ART_D, ART_L, ART_K, EURING FROM voe_voegel";
-                objDataAdapter = new System.Data.OleDb.OleDbDataAdapter(strSQL, objConnection);
-                objDataAdapter.Fill(source);
+                // using closes the connection also when an exception follows Open.
+                using (objConnection)
+                {
+                    objConnection.Open();
+                    strSQL = "SELECT ART_D, ART_L, ART_K, EURING FROM voe_voegel";
+                    objDataAdapter = new System.Data.OleDb.OleDbDataAdapter(strSQL, objConnection);
+                    objDataAdapter.Fill(source);
 
-                // Close is only reached on success; an exception after Open leaves the connection
-                // unclosed.
-                objConnection.Close();
+                    objConnection.Close();
+                }
             }
             catch (Exception)
             {
@@ -183,12 +185,15 @@ namespace FIS_N_Tierartenerfassung2010
                 {
                     // Errors in this retry are not caught here and pass up to the caller.
                     objConnection = new System.Data.OleDb.OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0; " + "Data Source=" + openFileDialog1.FileName);
-                    objConnection.Open();
-                    strSQL = "SELECT ART_D, ART_L, ART_K, EURING FROM voe_voegel";
-                    objDataAdapter = new System.Data.OleDb.OleDbDataAdapter(strSQL, objConnection);
-                    objDataAdapter.Fill(source);
+                    using (objConnection)
+                    {
+                        objConnection.Open();
+                        strSQL = "SELECT ART_D, ART_L, ART_K, EURING FROM voe_voegel";
+                        objDataAdapter = new System.Data.OleDb.OleDbDataAdapter(strSQL, objConnection);
+                        objDataAdapter.Fill(source);
                     
-                    objConnection.Close();
+                        objConnection.Close();
+                    }
                 }
                 
             } 

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 namespace System.Data.OleDb
 {
-    public sealed class OleDbConnection
+    public sealed class OleDbConnection : IDisposable
     {
         private readonly string m_dataSource;
 
@@ -32,6 +32,7 @@ namespace System.Data.OleDb
         }
 
         public void Close() { Database = null; }
+        public void Dispose() { Close(); }
     }
 
     public sealed class OleDbDataAdapter
