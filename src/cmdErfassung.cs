@@ -133,10 +133,10 @@ namespace FIS_N_Tierartenerfassung2010
     public override void OnClick()
     {
       //Enthält die Erfassungsnummern (benötigt ein DataTable, deswegen source)
-      if (source == null)
+      if (source == null || source.Rows.Count == 0)
       {
         // The species table is loaded only once per tool instance; later clicks reuse the filled
-        // table and only open a new form.
+        // table and only open a new form, and load an empty one again.
         source = new System.Data.DataTable();
         Csharp_Access_Datenbank();
       }
@@ -186,8 +186,8 @@ namespace FIS_N_Tierartenerfassung2010
         //Fehlermeldung, falls wirklich noch falscher Pfad eingegeben wird.
         MessageBox.Show("Die Datenbank Tierartenerfassung.mdb konnte nicht gefunden werden!");
 
-        // If the user cancels, source stays empty but not null, so the database is not asked for
-        // again on later clicks.
+        // If the user cancels, source stays empty, and the next click asks for the database
+        // again.
         OpenFileDialog DlgDatei = new OpenFileDialog();
         DlgDatei.Filter = "Datenbank (*.mdb)|*.mdb";
 

@@ -130,9 +130,9 @@ namespace FIS_N_Tierartenerfassung2010
         }
         public override void OnClick()
         {
-            // The species table is loaded once per tool instance and reused; a failed load leaves
-            // an empty table that is never filled again.
-            if (source == null)
+            // The species table is loaded once per tool instance and reused; after a failed load
+            // the empty table is loaded again on the next click.
+            if (source == null || source.Rows.Count == 0)
             {
                 source = new DataTable();
 
