@@ -285,7 +285,7 @@ namespace FIS_N_Tierartenerfassung2010
           pNewFeature.set_Value(13, pTierartenerfassung.strStatus);
 
           // Convert.ToInt32 throws on an empty or non-numeric count; the exception is caught below
-          // and reported as a missing point layer, and the feature created above is never stored.
+          // and reported with its message, and the feature created above is never stored.
           if (Convert.ToInt32(pTierartenerfassung.strAnzahl) > 1)
           {
             if (MessageBox.Show("Die Anzahl kann nur in Kolonien mehr als 1 betragen! Ist das eine Brutkolonie?", "Einzelbrutplatz oder Kolonie", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -340,9 +340,9 @@ namespace FIS_N_Tierartenerfassung2010
           m_bIsMouseDown = true;
         }
       }
-      catch (Exception)
+      catch (Exception ex)
       {
-        MessageBox.Show(null, "Bitte Selektieren Sie einen Punktlayer bevor Sie mit der Erfassung beginnen.", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Warning) ;
+        MessageBox.Show(null, "Bitte Selektieren Sie einen Punktlayer bevor Sie mit der Erfassung beginnen.\n" + ex.Message, "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Warning) ;
       }
     }
 

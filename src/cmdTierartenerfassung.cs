@@ -210,7 +210,7 @@ namespace FIS_N_Tierartenerfassung2010
                 IFeatureLayer pFeaturelayer = (IFeatureLayer)pDoc.SelectedLayer;
                 // A point is only created while the form is in point mode and a species short name
                 // is set; any exception in here, including a null form or a non-feature layer,
-                // ends in the point-layer hint below.
+                // ends in the point-layer hint below, with the exception's message.
                 if (pTierartenerfassung.bPunktsetzen == true)
                 {
                     if (pTierartenerfassung.strArt_K != "")
@@ -322,9 +322,9 @@ namespace FIS_N_Tierartenerfassung2010
                     m_bIsMouseDown = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                MessageBox.Show("Bitte Selektieren Sie einen Punktlayer bevor Sie mit der Erfassung beginnen.", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("Bitte Selektieren Sie einen Punktlayer bevor Sie mit der Erfassung beginnen.\n" + ex.Message, "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         /// <summary>
