@@ -150,6 +150,7 @@ namespace FIS_N_Tierartenerfassung2010
                     }
                     pFeature = pFeatCursor.NextFeature();
                 }
+                ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(pFeatCursor);
                 frmAuswertung pAuswertung = new frmAuswertung();
                 pAuswertung.strAuswertung = strAuswertung;
                 pAuswertung.iAuswertung = iAuswertung;

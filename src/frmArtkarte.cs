@@ -44,6 +44,7 @@ namespace FIS_N_Tierartenerfassung2010
                 }
                 pFeature = pfCursor.NextFeature();
             }
+            ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(pfCursor);
 
             cbxAuswahl.DataSource = strAuswertung;
         }
@@ -369,6 +370,7 @@ namespace FIS_N_Tierartenerfassung2010
                     pFeature = pCursor.NextFeature();
 
                 }
+                ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(pCursor);
                 // The target layer then gets the same STATUS colouring as the selected layer.
                 JustOneSymbol();
 

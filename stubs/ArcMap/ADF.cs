@@ -1,8 +1,22 @@
-// Stand-in for the ArcObjects ADF assembly (ESRI.ArcGIS.ADF): the base classes of commands, tools,
-// toolbars and menus, and the component categories the add-in registers in. Only what the add-in
-// calls, plus the reads the host window needs. Not the real library.
+// Stand-in for the ArcObjects ADF assemblies (ESRI.ArcGIS.ADF): the base classes of commands, tools,
+// toolbars and menus, the component categories the add-in registers in, and ComReleaser. Only what
+// the add-in calls, plus the reads the host window needs. Not the real library.
 using System;
 using System.Collections.Generic;
+
+namespace ESRI.ArcGIS.ADF
+{
+    /// <summary>Releases an object of the in-memory library at once, as the last reference to it would.</summary>
+    public class ComReleaser
+    {
+        public static void ReleaseCOMObject(object o)
+        {
+            IDisposable disposable = o as IDisposable;
+            if (disposable != null)
+                disposable.Dispose();
+        }
+    }
+}
 
 namespace ESRI.ArcGIS.ADF.BaseClasses
 {

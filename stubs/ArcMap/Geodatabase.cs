@@ -297,13 +297,21 @@ namespace ESRI.ArcGIS.Geodatabase
         public void Delete() { m_class.Delete(this); }
     }
 
-    internal class FeatureCursor : IFeatureCursor
+    /// <summary>A cursor over the features found; once released it reads no more.</summary>
+    internal class FeatureCursor : IFeatureCursor, IDisposable
     {
-        private readonly Queue<IFeature> m_features;
+        private Queue<IFeature> m_features;
 
         internal FeatureCursor(IEnumerable<IFeature> features) { m_features = new Queue<IFeature>(features); }
 
-        public IFeature NextFeature() { return m_features.Count > 0 ? m_features.Dequeue() : null; }
+        public IFeature NextFeature()
+        {
+            if (m_features == null)
+                throw new InvalidComObjectException("The cursor has been released.");
+            return m_features.Count > 0 ? m_features.Dequeue() : null;
+        }
+
+        public void Dispose() { m_features = null; }
     }
 
     /// <summary>A folder of shapefiles: each new feature class is kept in memory only.</summary>
