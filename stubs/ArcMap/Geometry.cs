@@ -55,14 +55,9 @@ namespace ESRI.ArcGIS.Geometry
         public esriGeometryType GeometryType { get { return esriGeometryType.esriGeometryEnvelope; } }
         public IEnvelope Envelope { get { return this; } }
 
-        /// <summary>Moves each side out by dx or dy, or scales the sides about the centre by a ratio.</summary>
+        /// <summary>Moves each side out by dx or dy; the add-in calls it with asRatio false only.</summary>
         public void Expand(double dx, double dy, bool asRatio)
         {
-            if (asRatio)
-            {
-                dx = (XMax - XMin) * (dx - 1) / 2;
-                dy = (YMax - YMin) * (dy - 1) / 2;
-            }
             XMin -= dx;
             XMax += dx;
             YMin -= dy;
