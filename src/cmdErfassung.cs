@@ -145,11 +145,6 @@ namespace FIS_N_Tierartenerfassung2010
       pTierartenerfassung = new frmTierartenerfassung(source);
 
       //Aktiviert das Formular  
-      IMxDocument pDoc = (IMxDocument)m_application.Document;
-      // With as, a non-feature layer in the contents selection gives null instead of throwing, so
-      // the form is shown; a map click then asks for a point layer.
-      IFeatureLayer pFeatureLayer = pDoc.SelectedLayer as IFeatureLayer;
-
       pTierartenerfassung.Show();
     }
 
@@ -250,8 +245,7 @@ namespace FIS_N_Tierartenerfassung2010
             return;
           }
 
-          IPoint pNewPoint = new ESRI.ArcGIS.Geometry.Point();
-          pNewPoint = pDoc.ActiveView.ScreenDisplay.DisplayTransformation.ToMapPoint(X, Y);
+          IPoint pNewPoint = pDoc.ActiveView.ScreenDisplay.DisplayTransformation.ToMapPoint(X, Y);
 
           //Hier kommt die Erfassung in der Tabelle zum setzen der Punkte
           IFeature pNewFeature = pFeatureClass.CreateFeature();

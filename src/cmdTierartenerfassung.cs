@@ -142,10 +142,6 @@ namespace FIS_N_Tierartenerfassung2010
             //instantiate the Form
             pTierartenerfassung = new frmTierartenerfassung(source);
 
-            // declare a new IMxDocument
-            IMxDocument pDoc = m_application.Document as IMxDocument;
-            IFeatureLayer pFeaturelayer = pDoc.SelectedLayer as IFeatureLayer;
-
             //show the form
             pTierartenerfassung.Show();
         }
@@ -224,9 +220,8 @@ namespace FIS_N_Tierartenerfassung2010
                             MessageBox.Show("Der Ziellayer ist kein Punktlayer!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
                         }
-                        IPoint point = new PointClass();
                         //convert screen to map coordinates and create the new point
-                        point = pDoc.ActiveView.ScreenDisplay.DisplayTransformation.ToMapPoint(X, Y);
+                        IPoint point = pDoc.ActiveView.ScreenDisplay.DisplayTransformation.ToMapPoint(X, Y);
                         //create the new point in Geodatabase with editing of attributes
                         //Insert the new feature
                         if (Convert.ToInt32(pTierartenerfassung.strAnzahl) > 1)

@@ -33,7 +33,7 @@ namespace ESRI.ArcGIS.Geometry
         void Expand(double dx, double dy, bool asRatio);
     }
 
-    public class Point : IPoint
+    public class PointClass : IPoint
     {
         public double X { get; set; }
         public double Y { get; set; }
@@ -43,8 +43,6 @@ namespace ESRI.ArcGIS.Geometry
             get { return new EnvelopeClass { XMin = X, XMax = X, YMin = Y, YMax = Y }; }
         }
     }
-
-    public class PointClass : Point { }
 
     public class EnvelopeClass : IEnvelope
     {
