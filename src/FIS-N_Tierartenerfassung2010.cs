@@ -106,11 +106,11 @@ namespace FIS_N_Tierartenerfassung2010
             // without a choice.
             if(fKoordSys.iKoordSys == 1) // GK
             {
-                pSpatialReference = (ISpatialReference)pSpatialReferenceFactory.CreateProjectedCoordinateSystem(31467);
+                pSpatialReference = pSpatialReferenceFactory.CreateProjectedCoordinateSystem(31467);
             }
             else // UTM
             {
-                pSpatialReference = (ISpatialReference)pSpatialReferenceFactory.CreateProjectedCoordinateSystem(25832);
+                pSpatialReference = pSpatialReferenceFactory.CreateProjectedCoordinateSystem(25832);
             }
             fKoordSys.Dispose();
 
@@ -279,12 +279,12 @@ namespace FIS_N_Tierartenerfassung2010
                 pFeatureClass = pFeatureWorkspace.CreateFeatureClass(strFilename, pFields, null, null, ESRI.ArcGIS.Geodatabase.esriFeatureType.esriFTSimple, "Shape", "");
 
                 IMxDocument pMxDocument = (IMxDocument)pApp.Document;
-                IMap pMap = (IMap)pMxDocument.FocusMap;
+                IMap pMap = pMxDocument.FocusMap;
                 IFeatureLayer pFeatureLayer = new ESRI.ArcGIS.Carto.FeatureLayerClass();
                 pFeatureLayer.FeatureClass = pFeatureClass;
                 // The layer takes the feature class alias as its name.
                 pFeatureLayer.Name = pFeatureLayer.FeatureClass.AliasName;
-                pMap.AddLayer((ILayer)pFeatureLayer);
+                pMap.AddLayer(pFeatureLayer);
 
                 return;
             }

@@ -234,7 +234,7 @@ namespace FIS_N_Tierartenerfassung2010
                                 //create a new feature with the attributes we defined in the form
                                 IFeature pFeature;
                                 pFeature = pFeaturecl.CreateFeature();
-                                pFeature.Shape = (IGeometry)point;
+                                pFeature.Shape = point;
                                 // Field indices 2 to 20 are fixed positions in the target feature
                                 // class, so its schema must keep this column order or values land
                                 // in the wrong fields.
@@ -269,7 +269,7 @@ namespace FIS_N_Tierartenerfassung2010
                             //create a new feature with the attributes we defined in the form
                             IFeature pFeature;
                             pFeature = pFeaturecl.CreateFeature();
-                            pFeature.Shape = (IGeometry)point;
+                            pFeature.Shape = point;
                             pFeature.set_Value(2, pFeature.Extent.XMin);                       //Koordinaten
                             pFeature.set_Value(3, pFeature.Extent.YMin);                       //Koordinaten
                             pFeature.set_Value(8, pTierartenerfassung.strAnzahl);         //Anzahl

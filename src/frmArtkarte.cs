@@ -120,7 +120,7 @@ namespace FIS_N_Tierartenerfassung2010
                     pMarkerSymbolWhite = (IMarkerSymbol)pStyleGalleryItem.Item;
                     // Only "Circle 11" is recoloured, to white (255, 255, 255), for status BV; the
                     // other two keep their gallery colours.
-                    pMarkerSymbolWhite.Color = (IColor)pRgbColor;
+                    pMarkerSymbolWhite.Color = pRgbColor;
                 }
 
                 pStyleGalleryItem = pEnumStyleGalleryItem.Next();
@@ -188,7 +188,7 @@ namespace FIS_N_Tierartenerfassung2010
                 if (pStyleGalleryItem.Name == "Circle 11")
                 {
                     pMarkerSymbolWhite = (IMarkerSymbol)pStyleGalleryItem.Item;
-                    pMarkerSymbolWhite.Color = (IColor)pRgbColor;
+                    pMarkerSymbolWhite.Color = pRgbColor;
                 }
 
                 pStyleGalleryItem = pEnumStyleGalleryItem.Next();
@@ -252,7 +252,7 @@ namespace FIS_N_Tierartenerfassung2010
                 if (pStyleGalleryItem.Name == "Circle 11")
                 {
                     pMarkerSymbolWhite = (IMarkerSymbol)pStyleGalleryItem.Item;
-                    pMarkerSymbolWhite.Color = (IColor)pRgbColor;
+                    pMarkerSymbolWhite.Color = pRgbColor;
                 }
 
                 pStyleGalleryItem = pEnumStyleGalleryItem.Next();
