@@ -300,7 +300,7 @@ namespace FIS_N_Tierartenerfassung2010
                     newFileName = (saveFileDialog1.FileName).Substring((saveFileDialog1.FileName).LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                     newFileName = newFileName.Remove(0, 1);
 
-                    //First part will be path without file name and without '\\' at the end
+                    //First part will be path without file name and with '\\' at the end
                     newDir = (saveFileDialog1.FileName).Remove((saveFileDialog1.FileName).Length - newFileName.Length);
 
                     //cut out extension of file (.shp)
@@ -330,16 +330,14 @@ namespace FIS_N_Tierartenerfassung2010
                 IFeature pFeature = pCursor.NextFeature();
 
                 ILayer pActLayer = pMxDoc.FocusMap.get_Layer(0);
-                IFeatureLayer pfeatureLayer = (IFeatureLayer)pActLayer;
-                IFeatureClass pfeatureClass = pfeatureLayer.FeatureClass;
+                IFeatureLayer pTargetLayer = (IFeatureLayer)pActLayer;
+                IFeatureClass pTargetFeatureClass = pTargetLayer.FeatureClass;
 
                 while (pFeature != null)
                 {
-                    string test = pFeature.get_Value(5).ToString();
-                    string test2 = cbxAuswahl.Text;
                     if (pFeature.get_Value(5).ToString() == cbxAuswahl.Text)
                     {
-                        IFeature pNewFeature = pfeatureClass.CreateFeature();
+                        IFeature pNewFeature = pTargetFeatureClass.CreateFeature();
                         // Fields 2 to 20 are copied by position, so source and target need the
                         // same field order up to index 20; indices 0 and 1 are not copied, and the
                         // shape is set separately.
