@@ -116,8 +116,7 @@ namespace FIS_N_Tierartenerfassung2010
 
         // Returns true as soon as the focus map holds any layer; the layer type and the contents
         // selection are not checked.
-        int Count = pDoc.FocusMap.LayerCount;
-        if (Count > 0)
+        if (pDoc.FocusMap.LayerCount > 0)
           return true;
         else
           return false;

@@ -25,7 +25,7 @@ namespace FIS_N_Tierartenerfassung2010
             // index-aligned: entry i of each becomes one row.
             for (int i = 0; i < strAuswertung.Count; i++)
             {
-                dgvAuswertung.Rows.Add(strAuswertung[i].ToString(),
+                dgvAuswertung.Rows.Add(strAuswertung[i],
                     iAuswertung[i].ToString());
             }
         }
