@@ -141,7 +141,6 @@ namespace ESRI.ArcGIS.Geodatabase
         esriGeometryType ShapeType { get; }
         IFields Fields { get; }
         IFeature CreateFeature();
-        IFeature GetFeature(int ID);
         IFeatureCursor Search(IQueryFilter filter, bool Recycling);
     }
 
@@ -188,14 +187,6 @@ namespace ESRI.ArcGIS.Geodatabase
         {
             Feature feature = new Feature(this, m_nextId++);
             m_created.Add(feature.OID, feature);
-            return feature;
-        }
-
-        public IFeature GetFeature(int ID)
-        {
-            Feature feature;
-            if (!m_created.TryGetValue(ID, out feature))
-                throw new COMException("No feature with object id " + ID + " in " + m_aliasName);
             return feature;
         }
 

@@ -14,7 +14,6 @@ namespace ESRI.ArcGIS.Geometry
 
     public interface IGeometry
     {
-        esriGeometryType GeometryType { get; }
         IEnvelope Envelope { get; }
     }
 
@@ -37,7 +36,6 @@ namespace ESRI.ArcGIS.Geometry
     {
         public double X { get; set; }
         public double Y { get; set; }
-        public esriGeometryType GeometryType { get { return esriGeometryType.esriGeometryPoint; } }
         public IEnvelope Envelope
         {
             get { return new EnvelopeClass { XMin = X, XMax = X, YMin = Y, YMax = Y }; }
@@ -50,7 +48,6 @@ namespace ESRI.ArcGIS.Geometry
         public double YMin { get; set; }
         public double XMax { get; set; }
         public double YMax { get; set; }
-        public esriGeometryType GeometryType { get { return esriGeometryType.esriGeometryEnvelope; } }
         public IEnvelope Envelope { get { return this; } }
 
         /// <summary>Moves each side out by dx or dy; the add-in calls it with asRatio false only.</summary>
